@@ -47,14 +47,14 @@ namespace soros_hiba.Tests
 		}
 
 		/// <summary>
-		/// Chooses a port on tab 1, as the user does in its list.
+		/// Opens tab 1, which lists the ports anew, and chooses port from the list.
 		/// </summary>
 		public static void ChoosePort(Form1 f,string port)
 		{
-			Find<TabControl>(f,"tabControl1").SelectedIndex=0;
-			ComboBox list=Find<ComboBox>(f,"valasztport");
-			list.SelectedIndex=-1;
-			list.SelectedItem=port;
+			TabControl tabs=Find<TabControl>(f,"tabControl1");
+			if(tabs.SelectedIndex==0)	tabs.SelectedIndex=1;
+			tabs.SelectedIndex=0;
+			Find<ComboBox>(f,"valasztport").SelectedItem=port;
 			Pump(50);
 		}
 
