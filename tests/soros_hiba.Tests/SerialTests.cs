@@ -95,7 +95,8 @@ namespace soros_hiba.Tests
 			SetServo(f,"20","1","1","1","1",false,50,255);
 			Find<Button>(f,"kezi_letolt").PerformClick();
 			tabs.SelectedIndex=3;
-			Assert.True(WaitFor(delegate { return puffer.Text.StartsWith("Puffer: "); },5000));
+			Assert.True(WaitFor(delegate { return minusz.Text!=""; },5000));
+			Assert.StartsWith("Puffer: ",puffer.Text);
 			Assert.Equal("+0",plusz.Text);
 			Assert.Equal("-0",minusz.Text);
 			Assert.True(f.TopMost);
