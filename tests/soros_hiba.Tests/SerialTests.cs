@@ -20,7 +20,7 @@ namespace soros_hiba.Tests
 		}
 
 		[Fact]
-		public void DeviceSettings_ShowTheServoOrStepperPanel_OrABoxWithNoPort()
+		public void DeviceSettings_ShowTheServoOrStepperPanel_NoResponse_OrABoxWithNoPort()
 		{
 			Form1 f=Start();
 			TabControl tabs=Find<TabControl>(f,"tabControl1");
@@ -39,6 +39,17 @@ namespace soros_hiba.Tests
 			Assert.Equal("Adatok betöltve.",Find<Label>(f,"valasz").Text);
 			Assert.False(Find<GroupBox>(f,"s_panel").Visible);
 			Assert.True(Find<GroupBox>(f,"l_panel").Visible);
+
+			string ports=System.Environment.GetEnvironmentVariable("COMM_PORT_NAME");
+			System.Environment.SetEnvironmentVariable("COMM_PORT_NAME","/dev/ptmx");
+			try
+			{
+				ChoosePort(f,"0");
+				tabs.SelectedIndex=2;
+				Assert.Equal("Nincs válasz a vezérlőtől!",Find<Label>(f,"valasz").Text);
+				Assert.False(Find<GroupBox>(f,"l_panel").Visible);
+			}
+			finally { System.Environment.SetEnvironmentVariable("COMM_PORT_NAME",ports); }
 			f.Close();
 		}
 
