@@ -30,8 +30,7 @@ namespace soros_hiba.Tests
 
 		public static void Pump(int ms)
 		{
-			Stopwatch sw=Stopwatch.StartNew();
-			while(sw.ElapsedMilliseconds<ms)	{ Application.DoEvents(); Thread.Sleep(10); }
+			WaitFor(delegate { return false; },ms);
 		}
 
 		public static bool WaitFor(Func<bool> condition,int ms)
