@@ -1333,10 +1333,8 @@ namespace soros_hiba
 					// Input then returns at most 100 bytes, which covers the 50 that
 					// lengeserzekelo checks.
 					com1.InputLen=100;
-					hibak.Items.Clear();
 					bt=(byte[]) com1.Input;
-					for(int i=0;i<bt.Length;i++)		
-						hibak.Items.Add(bt[i]);
+					Invoke(new MethodInvoker(hibak_listaz));
 
 					if(sm==0)
 						sm=1;
@@ -1355,19 +1353,15 @@ namespace soros_hiba
 				com1.InputLen=com1.InBufferCount;
 				bt=(byte[]) com1.Input;
 				while(com1.InBufferCount<500&& !megszakit)	com1.InputLen=com1.InBufferCount;
-				hibak.Items.Clear();
 				bt=(byte[]) com1.Input;
-				for(int i=0;i<bt.Length;i++)		
-					hibak.Items.Add(bt[i]);
+				Invoke(new MethodInvoker(hibak_listaz));
 				periodus_megh(bt);
 				int ebalh=	periodus;
 
 				bt=(byte[]) com1.Input;
 				while(com1.InBufferCount<500&& !megszakit)	com1.InputLen=com1.InBufferCount;
-				hibak.Items.Clear();
 				bt=(byte[]) com1.Input;
-				for(int i=0;i<bt.Length;i++)		
-					hibak.Items.Add(bt[i]);
+				Invoke(new MethodInvoker(hibak_listaz));
 				bool f=false;
 				while(!f && !megszakit)
 				{
@@ -1384,10 +1378,8 @@ namespace soros_hiba
 						com1.InputLen=com1.InBufferCount;
 						bt=(byte[]) com1.Input;
 						while(com1.InBufferCount<500 && !megszakit){com1.InputLen=com1.InBufferCount;}
-						hibak.Items.Clear();
 						bt=(byte[]) com1.Input;
-						for(int i=0;i<bt.Length;i++)		
-							hibak.Items.Add(bt[i]);
+						Invoke(new MethodInvoker(hibak_listaz));
 					}
 				}
 				int ebalf=	periodus;
@@ -1406,6 +1398,17 @@ namespace soros_hiba
 			stopbeall.Enabled=false;
 			kezi_letolt.Enabled=true;
 			loadbox.Hide();
+		}
+
+		/// <summary>
+		/// Lists bt in hibak. hajt runs on its own thread and calls this through Invoke, so the list
+		/// is changed only on the form's thread.
+		/// </summary>
+		private void hibak_listaz()
+		{
+			hibak.Items.Clear();
+			for(int i=0;i<bt.Length;i++)
+				hibak.Items.Add(bt[i]);
 		}
 
 		/// <summary>
