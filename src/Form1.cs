@@ -1105,14 +1105,21 @@ namespace soros_hiba
 		}
 
 		/// <summary>
-		/// Clearing fut stops the plot loop. Closing the port is retried every 10 ms until it
-		/// reports closed.
+		/// Clearing fut stops the plot loop, and setting megszakit stops the tuning thread, which
+		/// is waited for while the form's messages are handled (it lists through Invoke). Closing
+		/// the port is then retried every 10 ms until it reports closed.
 		/// </summary>
 		private void closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			try
 			{
 				fut=false;
+				megszakit=true;
+				while(thr!=null && thr.IsAlive)
+				{
+					Application.DoEvents();
+					Thread.Sleep(10);
+				}
 				while(com1.PortOpen)
 				{
 					Thread.Sleep(10);

@@ -39,7 +39,7 @@ namespace soros_hiba.Tests
 		}
 
 		[Fact]
-		public void AutomaticTuning_Stop_Interrupts()
+		public void AutomaticTuning_StopOrClosing_Interrupts()
 		{
 			Form1 f=Start();
 			Button start=StartTuning(f,"3");
@@ -47,7 +47,15 @@ namespace soros_hiba.Tests
 			Find<Button>(f,"stopbeall").PerformClick();
 			Assert.True(EndsWith(f,"MEGSZAKÍTVA..."));
 			Assert.True(start.Enabled);
+
+			start.PerformClick();
+			Assert.True(WaitFor(delegate { return !start.Enabled; },3000));
+			Pump(1500);
+			ListBox hibak=Find<ListBox>(f,"hibak");
+			AxMSCommLib.AxMSComm com=Find<AxMSCommLib.AxMSComm>(f,"com1");
 			f.Close();
+			Assert.Equal(new object[]{"MEGSZAKÍTVA..."},new System.Collections.ArrayList(hibak.Items).ToArray());
+			Assert.False(com.PortOpen);
 		}
 
 		[Fact]
