@@ -1160,10 +1160,11 @@ namespace soros_hiba
 		/// <summary>
 		/// Probes ports 0 to 15 by opening and closing each one. A port that opens is marked 5 and
 		/// listed. Probing leaves com1 closed, so the selected port, if any, is reopened
-		/// afterwards.
+		/// afterwards. While the tuning thread runs, which reads the selected port, nothing is done.
 		/// </summary>
 		public void lehetsegesportok()
 		{
+			if(thr!=null && thr.IsAlive)	return;
 			while(com1.PortOpen)
 			{
 				try{ com1.PortOpen=false;}catch(Exception e){;}
@@ -1594,9 +1595,9 @@ namespace soros_hiba
 		
 
 		/// <summary>
-		/// Tab indices: 0 reprobes ports, 2 reads the device settings, 3 starts the plot thread and
-		/// 4 loads the help file. Leaving tab 3 clears fut, which ends the loop in olvas2, and
-		/// drops TopMost.
+		/// Tab indices: 0 reprobes ports, 2 reads the device settings, 3 starts the plot thread
+		/// unless the tuning thread runs (both would read the port) and 4 loads the help file.
+		/// Leaving tab 3 clears fut, which ends the loop in olvas2, and drops TopMost.
 		/// </summary>
 		private void tab_altoz(object sender, System.EventArgs e)
 		{
@@ -1632,7 +1633,7 @@ namespace soros_hiba
 				felule();
 				porti=(short)portvv;
 				fut=true;
-				if(portvv!=-1)
+				if(portvv!=-1 && (thr==null || !thr.IsAlive))
 				{
 					szal=new Thread(new ThreadStart(olvas2));
 					szal.Priority=System.Threading.ThreadPriority.Normal;
@@ -1661,10 +1662,12 @@ namespace soros_hiba
 		/// Opens the chosen port and requests the controller's settings with 0x7f. The reply is
 		/// read by position: bytes 0 to 4 fill the gain boxes, 6 is the encoder mode, 7 the device
 		/// type, 8 the overflow interval and 9 the PWM limit. A reply shorter than 10 bytes throws
-		/// IndexOutOfRangeException, which is shown as no response.
+		/// IndexOutOfRangeException, which is shown as no response. While the tuning thread runs,
+		/// which reads the same port, nothing is done.
 		/// </summary>
 		public void ReadDeviceSettings()
 		{
+			if(thr!=null && thr.IsAlive)	return;
 			if(portvv!=-1)
 			{
 				while(com1.PortOpen)

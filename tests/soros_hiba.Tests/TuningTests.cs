@@ -17,6 +17,16 @@ namespace soros_hiba.Tests
 		{
 			Form1 f=Start();
 			Button start=StartTuning(f,"3");
+			// The other tabs leave the port to the tuning thread: no port probe, settings read or plot.
+			Assert.True(WaitFor(delegate { return Find<TextBox>(f,"apb").Text=="191"; },5000));
+			TabControl tabs=Find<TabControl>(f,"tabControl1");
+			Label puffer=Find<Label>(f,"label13");
+			foreach(int tab in new[]{2,3,0,1})
+			{
+				tabs.SelectedIndex=tab;
+				Pump(500);
+			}
+			Assert.Equal("",puffer.Text);
 			SettingsSavePrompt prompt=null;
 			Assert.True(WaitFor(delegate { prompt=(SettingsSavePrompt)Array.Find(OpenForms(),delegate(Form o) { return o is SettingsSavePrompt; }); return prompt!=null && prompt.Visible; },60000));
 			Assert.Equal(100,prompt.ProportionalGain);
