@@ -1205,11 +1205,14 @@ namespace soros_hiba
 		/// <summary>
 		/// Servo frame from the manual tab, in this order: save flag (0 when eeprom is checked, 255
 		/// otherwise), ap, ad, ai, alap, pf, 0, encoder mode (0 for 2X, 255 for 4X), overflow
-		/// interval, 0, PWM limit. Convert.ToByte throws when a box holds anything other than a
-		/// whole number from 0 to 255.
+		/// interval, 0, PWM limit. The five boxes are converted first: when one holds anything
+		/// other than a whole number from 0 to 255, the error is shown and nothing is sent.
 		/// </summary>
 		private void button4_Click(object sender, System.EventArgs e)
 		{
+			byte[] ertek;
+			try{ ertek=new byte[]{Convert.ToByte(ap.Text),Convert.ToByte(ad.Text),Convert.ToByte(ai.Text),Convert.ToByte(alap.Text),Convert.ToByte(pf.Text)};}
+			catch(Exception ce){ MessageBox.Show(ce.Message,"ERROR"); return;}
 			kezi_letolt.Enabled=false;
 			com1.RTSEnable=false;
 			com1.DTREnable=true;
@@ -1217,15 +1220,15 @@ namespace soros_hiba
 			if(eeprom.Checked==true)		com1.Output= new byte[]{0};
 			else							com1.Output= new byte[]{255};
 			Thread.Sleep(20);
-			com1.Output= new byte[]{Convert.ToByte(ap.Text)};
+			com1.Output= new byte[]{ertek[0]};
 			Thread.Sleep(20);
-			com1.Output= new byte[]{Convert.ToByte(ad.Text)};
+			com1.Output= new byte[]{ertek[1]};
 			Thread.Sleep(20);
-			com1.Output= new byte[]{Convert.ToByte(ai.Text)};
+			com1.Output= new byte[]{ertek[2]};
 			Thread.Sleep(20);
-			com1.Output= new byte[]{Convert.ToByte(alap.Text)};
+			com1.Output= new byte[]{ertek[3]};
 			Thread.Sleep(20);
-			com1.Output= new byte[]{Convert.ToByte(pf.Text)};
+			com1.Output= new byte[]{ertek[4]};
 			Thread.Sleep(20);
 			com1.Output= new byte[]{0};
 			Thread.Sleep(20);

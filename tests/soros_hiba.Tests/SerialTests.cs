@@ -71,6 +71,15 @@ namespace soros_hiba.Tests
 			Assert.Equal(77,Find<NumericUpDown>(f,"interv").Value);
 			Assert.Equal(199,Find<NumericUpDown>(f,"pwmlimit").Value);
 			Assert.Equal(199,Find<NumericUpDown>(f,"pwmlima").Value);
+
+			// A box out of 0..255 sends nothing and leaves the button usable.
+			Find<TabControl>(f,"tabControl1").SelectedIndex=2;
+			SetServo(f,"1","2","3","4","300",false,5,6);
+			Assert.Equal(new[]{"ERROR"},CloseBoxes(delegate { Find<Button>(f,"kezi_letolt").PerformClick(); },2000));
+			Assert.True(Find<Button>(f,"kezi_letolt").Enabled);
+			ChoosePort(f,"3");
+			Assert.Equal("65",Find<TextBox>(f,"pf").Text);
+			Assert.Equal(199,Find<NumericUpDown>(f,"pwmlimit").Value);
 			f.Close();
 		}
 
