@@ -1886,6 +1886,9 @@ namespace soros_hiba
 			catch(Exception ex)
 			{
 			}
+			g.Dispose();
+			gorbe.Dispose();
+			nullvonal.Dispose();
 		}
 
 		private void button3_Click(object sender, System.EventArgs e)
